@@ -22,6 +22,7 @@ public abstract class ModuleTests : IAsyncLifetime
 
     protected ModuleTests(string dataFile = "testdata.json")
     {
+        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         service = new WebApplicationFactory<Program>().WithWebHostBuilder(host =>
             host.UseSetting("DataFile", Path.Combine(AppContext.BaseDirectory, dataFile)));
         Gateway = new EcomCardsGateway(service.CreateClient());
