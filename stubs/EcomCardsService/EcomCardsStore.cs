@@ -89,13 +89,10 @@ public class EcomCardsStore
     public ServiceAnswer<DeviceOutputModel> SetAsPrimary(DeviceCommandModel command)
         => Change(command, "The device is the primary one now.", device =>
         {
-            if (!device.IsAuthorized)
-                return "An unauthorized device can't be the primary one.";
-
-            Devices.Where(d => d.OwnerId == device.OwnerId).ToList().ForEach(d => d.IsPrimary = false);
+            foreach (var other in Devices.Where(d => d.OwnerId == device.OwnerId))
+                other.IsPrimary = false;
             device.IsPrimary = true;
-            return null;
-        });
+        }, refuse: device => device.IsAuthorized ? null : "An unauthorized device can't be the primary one.");
 
     public ServiceAnswer<TelegramLoginStatusModel> TelegramLoginStatus()
         => TelegramSender is { } sender
@@ -108,17 +105,22 @@ public class EcomCardsStore
             : Refuse<TelegramLoginStatusModel>("There is no Telegram sender.");
 
     /// <summary>
-    /// Finds the owner's device and applies the change; a change may refuse with a message.
+    /// Finds the owner's device and applies the change, unless <paramref name="refuse"/> gives a reason not to.
     /// </summary>
-    private ServiceAnswer<DeviceOutputModel> Change(DeviceCommandModel command, string message, Func<StoredDevice, object?> change)
+    private ServiceAnswer<DeviceOutputModel> Change(DeviceCommandModel command, string message,
+        Action<StoredDevice> change, Func<StoredDevice, string?>? refuse = null)
     {
         lock (this)
         {
             var device = Devices.FirstOrDefault(d => d.OwnerId == command.OwnerId && d.Reference == command.Reference);
-            if (device is null)
-                return Refuse<DeviceOutputModel>($"There is no device '{command.Reference}' of owner '{command.OwnerId}'.");
+            var refusal = device is null
+                ? $"There is no device '{command.Reference}' of owner '{command.OwnerId}'."
+                : refuse?.Invoke(device);
+            if (refusal is not null)
+                return Refuse<DeviceOutputModel>(refusal);
 
-            return change(device) is string refusal ? Refuse<DeviceOutputModel>(refusal) : new(device, message);
+            change(device!);
+            return new(device!, message);
         }
     }
 
