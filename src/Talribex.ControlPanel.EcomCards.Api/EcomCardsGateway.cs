@@ -1,4 +1,5 @@
 using System.Net.Http.Json;
+using System.Text.Json;
 using Talribex.ControlPanel.EcomCards.Api.Accounts.Models.V2;
 using Talribex.ControlPanel.EcomCards.Api.DeviceAuth.Models.Commands;
 using Talribex.ControlPanel.EcomCards.Api.DeviceAuth.Models.Queries;
@@ -40,7 +41,7 @@ public abstract class EcomCardsClient(HttpClient httpClient)
                 ? new SuccessResponse<T> { Result = answer.Result!, Message = answer.Message }
                 : new FailedResponse<T> { Message = answer?.Message ?? response.ReasonPhrase ?? string.Empty };
         }
-        catch (HttpRequestException exception)
+        catch (Exception exception) when (exception is HttpRequestException or JsonException or TaskCanceledException)
         {
             return new FailedResponse<T> { Message = exception.Message };
         }

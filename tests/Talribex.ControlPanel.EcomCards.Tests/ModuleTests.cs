@@ -18,14 +18,14 @@ public abstract class ModuleTests : IAsyncLifetime
 {
     protected readonly BunitContext Context = new();
     protected readonly EcomCardsGateway Gateway;
-    private readonly WebApplicationFactory<Program> service;
+    protected readonly WebApplicationFactory<Program> Service;
 
     protected ModuleTests(string dataFile = "testdata.json")
     {
         BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
-        service = new WebApplicationFactory<Program>().WithWebHostBuilder(host =>
+        Service = new WebApplicationFactory<Program>().WithWebHostBuilder(host =>
             host.UseSetting("DataFile", Path.Combine(AppContext.BaseDirectory, dataFile)));
-        Gateway = new EcomCardsGateway(service.CreateClient());
+        Gateway = new EcomCardsGateway(Service.CreateClient());
 
         Context.JSInterop.Mode = JSRuntimeMode.Loose;
         Context.Services.AddMudServices();
@@ -50,6 +50,6 @@ public abstract class ModuleTests : IAsyncLifetime
     public async Task DisposeAsync()
     {
         await Context.DisposeAsync();
-        await service.DisposeAsync();
+        await Service.DisposeAsync();
     }
 }
