@@ -21,7 +21,7 @@ public class SuccessResponse<T> : ApiResponse<T>
 }
 
 /// <summary>
-/// A request that the service refused or that did not reach it.
+/// A request that the service refused, answered unreadably, or that did not reach it in time.
 /// </summary>
 public class FailedResponse<T> : ApiResponse<T>;
 
