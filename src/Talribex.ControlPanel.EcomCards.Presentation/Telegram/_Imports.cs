@@ -16,7 +16,7 @@ using Talribex.ControlPanel.EcomCards.Api;
 namespace Talribex.ControlPanel.EcomCards.Presentation.Telegram;
 
 [Authorize]
-public class _imports : ComponentBase
+public class _Imports : ComponentBase
 {
    protected override void BuildRenderTree(RenderTreeBuilder builder)
    {
