@@ -75,7 +75,7 @@ public class TelegramInfoView : ComponentBase
          isLoading = true;
          StateHasChanged();
          var response = await Gateway.TelegramSender.CheckLoginStatusAsync();
-         response.Switch(successResposne => {
+         response.Switch(successResponse => {
             this.isLoggedIn = response.GetData().IsLoggedIn;
             PhoneNumber = response.GetData().PhoneNumber;
             StatusMessage = response.GetData().StatusMessage;
