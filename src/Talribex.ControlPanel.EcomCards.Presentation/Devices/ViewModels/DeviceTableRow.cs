@@ -45,8 +45,7 @@ public class DeviceTableRow
 
     public void UnsetAsPrimary()
     {
-        var canBePrimary = CanManageDevices;
         IsPrimary = false;
-        CanBePrimary = canBePrimary;
+        CanBePrimary = CanManageDevices;
     }
 }
